@@ -85,7 +85,7 @@ namespace WebPortal.Services
                 return serializer.Deserialize<T>(jsonReader);
             }
         }
-        public async Task<object> UpdateContainers<T>(object payload_)
+        public async Task<T> UpdateContainers<T>(object payload_)
         {
             var endpointUrl = $"sample/containers/update";
             var stringContent = await MakeContent(payload_);
@@ -96,9 +96,12 @@ namespace WebPortal.Services
                 throw new Exception("Error calling WPDS: " + endpointUrl);
             }
 
-            // T is never used, and the returned value is a Task object rather than data from the
-            // reply.
-            return Task.FromResult<object>(new object());
+            using (var streamReader = new StreamReader(await response.Content.ReadAsStreamAsync()))
+            using (var jsonReader = new JsonTextReader(streamReader))
+            {
+                var serializer = new JsonSerializer();
+                return serializer.Deserialize<T>(jsonReader);
+            }
         }
 
         public async Task NotifyAboutNewInsuranceCompany(object payload_)

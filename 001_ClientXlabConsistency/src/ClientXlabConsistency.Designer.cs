@@ -130,6 +130,7 @@ namespace ClientXlabConsistency
 			this.rb_PortalPhysicians.Text = "Portal Physicians";
 			this.rb_PortalPhysicians.UseVisualStyleBackColor = true;
 			this.rb_PortalPhysicians.Visible = false;
+			this.rb_PortalPhysicians.CheckedChanged += new System.EventHandler( this.rb_PortalPhysicians_CheckedChanged );
 			// 
 			// rb_PortalUsers
 			// 
@@ -142,6 +143,7 @@ namespace ClientXlabConsistency
 			this.rb_PortalUsers.Text = "Portal Users";
 			this.rb_PortalUsers.UseVisualStyleBackColor = true;
 			this.rb_PortalUsers.Visible = false;
+			this.rb_PortalUsers.CheckedChanged += new System.EventHandler( this.rb_PortalUsers_CheckedChanged );
 			// 
 			// gb_Users
 			// 

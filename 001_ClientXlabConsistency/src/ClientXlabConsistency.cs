@@ -67,10 +67,12 @@ namespace ClientXlabConsistency
 				gb_Users.Location = new Point( 21, 70 );
 				gb_Users.Size = new Size( 973, 622 );
 				gb_Users.Visible = false;
+				gb_Users.BringToFront();
 
 				gb_Physicians.Location = new Point( 21, 70 );
 				gb_Physicians.Size = new Size( 973, 622 );
 				gb_Physicians.Visible = false;
+				gb_Physicians.BringToFront();
 
 				this.lbl_ReadingData.Visible = false;
 				this.gcb_Client.Visible = true;
@@ -838,6 +840,26 @@ namespace ClientXlabConsistency
 		}
 
 		/// <summary>
+		/// Loads the users grid when checked. Cleared, it hides its box, which shares its place
+		/// with the physicians box.
+		/// </summary>
+		private void rb_PortalUsers_CheckedChanged( object sender, EventArgs e )
+		{
+			if( this.rb_PortalUsers.Checked )
+				this.InitializeFgUsers();
+			else
+				this.gb_Users.Visible = false;
+		}
+
+		private void rb_PortalPhysicians_CheckedChanged( object sender, EventArgs e )
+		{
+			if( this.rb_PortalPhysicians.Checked )
+				this.InitializeFgPhysicians();
+			else
+				this.gb_Physicians.Visible = false;
+		}
+
+		/// <summary>
 		/// Runs each time the button becomes checked, not when it is cleared. For every physician
 		/// with an xLab user of the same code, each of that user's facilities is matched to the
 		/// location with the same code. Missing links are added, and a save happens only if
@@ -977,6 +999,8 @@ namespace ClientXlabConsistency
 		{
 			if( fError )
 				rtb_Query.SelectionColor = Color.Red;
+			else
+				rtb_Query.SelectionColor = rtb_Query.ForeColor;
 
 			rtb_Query.AppendText( msg );
 			rtb_Query.AppendText( Environment.NewLine );

@@ -1,0 +1,7 @@
+namespace xLab.Enums
+{
+	public enum eBsAdditions
+	{
+		Select
+	}
+}

@@ -1,0 +1,8 @@
+namespace xLab.Enums
+{
+	public enum eStatus
+	{
+		Create,
+		Update
+	}
+}

@@ -20,11 +20,12 @@ INSERT INTO xlab.physicians (doc_id, doc_code, doc_fname, doc_lname, doc_middlen
 	(2, 'DRBROWN', 'Emma', 'Brown', NULL, 'U1002', 'Emma Brown', 1, 0);
 INSERT INTO xlab.phy2loc (doc_id, loc_id) VALUES (1, 2);
 INSERT INTO xlab.samples (s_id, s_accno, s_byordered, s_bycollected, s_byreceived) VALUES (1, '103821', 1, NULL, 3), (2, '103822', 1, 1, 1);
-INSERT INTO xlab.teststatic (ts_id, ts_code) VALUES (1, 'CBC'), (2, 'BMP'), (3, 'LIPID');
+INSERT INTO xlab.teststatic (ts_id, ts_code) VALUES (1, 'CBC'), (2, 'BMP'), (3, 'LIPID'), (4, 'UA');
 INSERT INTO xlab.resultstatic (rs_id, rs_code) VALUES (1, 'WBC'), (2, 'RBC'), (3, 'NA'), (4, 'K'), (5, 'CHOL');
-INSERT INTO xlab.xtsrs (x_ts, x_rs) VALUES (1, 1), (1, 2), (2, 3), (2, 4), (3, 5);
--- x_idx 2 repeats x_rs 1, x_idx 5 has no x_rs, and LIPID/CHOL has no row.
-INSERT INTO xlab.xrspr (x_idx, x_tspid, x_rs, x_poid) VALUES (1, 1, 1, 1), (2, 1, 1, 2), (3, 1, 2, 1), (4, 2, 3, 1), (5, 2, NULL, 2);
+INSERT INTO xlab.xtsrs (x_ts, x_rs) VALUES (1, 1), (1, 2), (2, 3), (2, 4), (3, 5), (3, 1);
+-- x_idx 2 repeats CBC/WBC, x_idx 5 has no x_rs, x_idx 6 is LIPID's own WBC row, LIPID/CHOL has no row and UA
+-- has no result.
+INSERT INTO xlab.xrspr (x_idx, x_tspid, x_rs, x_poid) VALUES (1, 1, 1, 1), (2, 1, 1, 2), (3, 1, 2, 1), (4, 2, 3, 1), (5, 2, NULL, 2), (6, 3, 1, 3);
 
 INSERT INTO portal.clients (client_id, db_name) VALUES ('CLR', 'clarhp'), ('_Def', '_Def');
 

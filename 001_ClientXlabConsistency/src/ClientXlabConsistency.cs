@@ -195,7 +195,7 @@ namespace ClientXlabConsistency
 			catch( Exception x )
 			{
 				string re = x.Message;
-				re = null;
+				MessageBox.Show( re );
 			}
 		}
 
@@ -330,6 +330,7 @@ namespace ClientXlabConsistency
 			fg_Users.Cols[ 14 ].DataType = typeof( bool );
 			fg_Users.Cols[ 14 ].Visible = false;
 			fg_Users.Cols[ 15 ].Name = "ReadablePassword";
+			fg_Users.Cols[ 15 ].Visible = false;
 			fg_Users.Cols[ 16 ].Name = "wplogin";
 			fg_Users.Cols[ 16 ].Visible = false;
 			fg_Users.Cols[ 17 ].Name = "usergroup";
@@ -428,8 +429,8 @@ namespace ClientXlabConsistency
 					row["ReadablePassword"] = string.Empty;
 				else
 				{
-					// The stored password is decrypted for display. btn_Begin_Click writes this
-					// readable value back as the user's password.
+					// The stored password is decrypted into the hidden column. btn_Begin_Click writes
+					// this readable value back as the user's password.
 					string x1 = Crypto.DecryptStringAES( dt_row.ToDbString( "UPassword" ), QSCommonEnv.PasswordPhrase2 );
 					row["ReadablePassword"] = x1;
 				}
@@ -572,6 +573,7 @@ namespace ClientXlabConsistency
 			catch( Exception e )
 			{
 				string sss = e.Message;
+				MessageBox.Show( sss );
 			}
 		}
 
@@ -732,12 +734,11 @@ namespace ClientXlabConsistency
 					//not in xLab create the physician if xLab Enabled
 
 					//If the physician is not in WP then, skip.
-					if( string.IsNullOrWhiteSpace( row["doc_code"].OtoString() ) && !row["active"].OtoBool() && this.ckb_CreateXlabPhysician.Checked )
+					if( string.IsNullOrWhiteSpace( row["doc_code"].OtoString() ) && !( row["active"].OtoBool() && this.ckb_CreateXlabPhysician.Checked ) )
 						continue;
 
-					// This point is skipped only for a row with no xLab code that is not xLab
-					// Enabled while the create box is checked. Every other row without an xLab
-					// physician gets one here.
+					// A row with no xLab code gets an xLab physician here only when it is xLab
+					// Enabled and the create box is checked; other rows without one are skipped.
 					phys = new PhysicianDto()
 					{
 						doc_code = row["physician_code"].OtoString(),
@@ -1024,15 +1025,16 @@ namespace ClientXlabConsistency
 		{
 			MySqlClientProxy mcpRead = new MySqlClientProxy();
 
-			// Keeps, for each x_rs, only the row with the lowest x_idx and deletes every row that
-			// has a lower-x_idx sibling with the same x_rs. For example, x_rs 5 with x_idx 3, 7
-			// and 9 keeps 3 and drops 7 and 9. The x_tspid value is not compared. Rows with a NULL
+			// Keeps, for each x_tspid and x_rs, only the row with the lowest x_idx and deletes every
+			// row that has a lower-x_idx sibling with the same x_tspid and x_rs. For example, x_rs 5
+			// of one test with x_idx 3, 7 and 9 keeps 3 and drops 7 and 9. Rows with a NULL
 			// x_rs never match (NULL = NULL is not true), so they all survive. This runs before
 			// the loop so the lookups below see the rows that remain after the delete.
 			string sqlz2 = @"
 				DELETE c1 FROM xrspr c1
 				INNER JOIN xrspr c2 
 				WHERE
+					c1.x_tspid = c2.x_tspid AND
 					c1.`x_rs` = c2.`x_rs` AND 
 					c1.x_idx > c2.x_idx;";
 
@@ -1056,8 +1058,11 @@ namespace ClientXlabConsistency
 			foreach( DataRow row in dt.Rows )
 			{
 				//get row from x_rspr table
+				mcpRead.ClearParameters();
+				mcpRead.SetAndAdd( "@ts_id", row.ToInt( "ts_id", true ) );
+				mcpRead.SetAndAdd( "@rs_id", row.ToInt( "rs_id", true ) );
 				string sql = $@"
-					SELECT * FROM xrspr WHERE x_tspid = { row.ToInt( "ts_id", true) } AND (x_rs = { row.ToInt( "rs_id", true )} OR x_rs IS NULL)";
+					SELECT * FROM xrspr WHERE x_tspid = @ts_id AND (x_rs = @rs_id OR x_rs IS NULL)";
 
 				DataTable dt1 = mcpRead.DtQuery( sql );
 
@@ -1069,8 +1074,8 @@ namespace ClientXlabConsistency
 						INSERT INTO
 							xrspr (x_tspid,x_rs,x_poid)
 						VALUES
-							({ row.ToInt( "ts_id", true )},
-							{row.ToInt( "rs_id", true )},
+							(@ts_id,
+							@rs_id,
 							{1})
 						";
 
@@ -1088,11 +1093,12 @@ namespace ClientXlabConsistency
 						string sql2 = $@"
 						UPDATE xrspr
 						SET
-							x_rs =  {row.ToInt( "rs_id", true)}
+							x_rs =  @rs_id
 						WHERE
-							x_idx = {row1.ToInt( "x_idx", true )}
+							x_idx = @x_idx
 						";
 
+						mcpRead.SetAndAdd( "@x_idx", row1.ToInt( "x_idx", true ) );
 						mcpRead.Update( sql2 );
 					}
 				}

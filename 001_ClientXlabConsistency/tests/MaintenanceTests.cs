@@ -48,7 +48,7 @@ namespace ClientXlabConsistency.Tests
 		{
 			this.Click( "btn_FixPrintOrder" );
 
-			Assert.Equal( "1/1/1/1 3/1/2/1 4/2/3/1 5/2/4/2 6/3/5/1", Rows( "SELECT x_idx, x_tspid, x_rs, x_poid FROM xrspr ORDER BY x_idx" ) );
+			Assert.Equal( "1/1/1/1 3/1/2/1 4/2/3/1 5/2/4/2 6/3/1/3 7/3/5/1 8/4//1", Rows( "SELECT x_idx, x_tspid, x_rs, x_poid FROM xrspr ORDER BY x_idx" ) );
 		}
 	}
 }

@@ -48,21 +48,23 @@ namespace ClientXlabConsistency.Tests
 		{
 			this.LoadPhysicians();
 			this.PhysicianRow( "DRGREEN" )[ "adduser" ] = true;
+			this.PhysicianRow( "DRGREEN" )[ "active" ] = true;
 			this.PhysicianRow( "DRBROWN" )[ "enabled" ] = true;
+			this.Get<CheckBox>( "ckb_CreateXlabPhysician" ).Checked = true;
 			this.Get<CheckBox>( "ckb_CreateXlabPhsicianUser" ).Checked = true;
 			this.Click( "btn_BeginPhysicians" );
 
-			Assert.Equal( "DRBLACK,DRBROWN,DRGREEN,DRWHITE", Codes( "SELECT doc_code FROM physicians ORDER BY doc_code" ) );
+			Assert.Equal( "DRBROWN,DRGREEN,DRWHITE", Codes( "SELECT doc_code FROM physicians ORDER BY doc_code" ) );
 			Assert.Equal( "DRGREEN,DRWHITE", Codes( "SELECT user_code FROM clarhp.`user` WHERE user_code LIKE 'DR%' ORDER BY user_code" ) );
 			Assert.Equal( "DRBROWN,DRGREEN,DRWHITE", Codes( "SELECT physician_code FROM clarhp.`Physicians` WHERE enabled ORDER BY physician_code" ) );
 			Assert.Equal( "1", Codes( "SELECT uts.facility FROM users u JOIN uts ON uts.uid = u.UID WHERE ucode = 'DRGREEN'" ) );
 		}
 
 		[Fact]
-		public void The_create_boxes_skip_unticked_physicians_without_xLab_code_and_add_portal_users_for_the_others()
+		public void Without_the_create_box_physicians_missing_in_xLab_are_skipped_and_the_others_get_portal_users()
 		{
 			this.LoadPhysicians();
-			this.Get<CheckBox>( "ckb_CreateXlabPhysician" ).Checked = true;
+			this.PhysicianRow( "DRGREEN" )[ "active" ] = true;
 			this.Get<CheckBox>( "ckb_CreateWpUser" ).Checked = true;
 			this.Click( "btn_BeginPhysicians" );
 

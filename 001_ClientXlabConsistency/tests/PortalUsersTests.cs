@@ -47,6 +47,7 @@ namespace ClientXlabConsistency.Tests
 			Assert.True( this.Get<GroupBox>( "gb_Users" ).Visible );
 			Assert.True( this.Form.Controls.GetChildIndex( this.Get<GroupBox>( "gb_Users" ) ) < this.Form.Controls.GetChildIndex( this.Get<TabControl>( "tabControl1" ) ) );
 			Assert.Equal( 5, this.Users.Rows.Count );
+			Assert.False( this.Users.Columns[ "ReadablePassword" ].Visible );
 			Row jsmith = this.UserRow( "JSMITH" );
 			Assert.Equal( new object[] { "JSMITH", "CLR", true, "Welcome1", "Lab Staff", false },
 				new[] { jsmith[ "xlab_userCode" ], jsmith[ "xlab_facility" ], jsmith[ "xlab_enabled" ], jsmith[ "ReadablePassword" ], jsmith[ "usergroup" ], jsmith[ "xlab_Create" ] } );

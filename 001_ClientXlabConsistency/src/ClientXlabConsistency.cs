@@ -1030,7 +1030,7 @@ namespace ClientXlabConsistency
 			// of one test with x_idx 3, 7 and 9 keeps 3 and drops 7 and 9. Rows with a NULL
 			// x_rs never match (NULL = NULL is not true), so they all survive. This runs before
 			// the loop so the lookups below see the rows that remain after the delete.
-			string sqlz2 = @"
+			string sqlDeleteDuplicates = @"
 				DELETE c1 FROM xrspr c1
 				INNER JOIN xrspr c2 
 				WHERE
@@ -1038,7 +1038,7 @@ namespace ClientXlabConsistency
 					c1.`x_rs` = c2.`x_rs` AND 
 					c1.x_idx > c2.x_idx;";
 
-			mcpRead.NonQuery( sqlz2 );
+			mcpRead.NonQuery( sqlDeleteDuplicates );
 
 			// The LEFT JOINs keep tests that have no linked result, so rs_id can be null in a row.
 			// Each test appears once per linked result.
@@ -1061,7 +1061,7 @@ namespace ClientXlabConsistency
 				mcpRead.ClearParameters();
 				mcpRead.SetAndAdd( "@ts_id", row.ToInt( "ts_id", true ) );
 				mcpRead.SetAndAdd( "@rs_id", row.ToInt( "rs_id", true ) );
-				string sql = $@"
+				string sql = @"
 					SELECT * FROM xrspr WHERE x_tspid = @ts_id AND (x_rs = @rs_id OR x_rs IS NULL)";
 
 				DataTable dt1 = mcpRead.DtQuery( sql );
@@ -1070,13 +1070,13 @@ namespace ClientXlabConsistency
 				if( dt1.Rows.Count == 0 )
 				{
 					//insert row because it does not exist
-					string sql2 = $@"
+					string sql2 = @"
 						INSERT INTO
 							xrspr (x_tspid,x_rs,x_poid)
 						VALUES
 							(@ts_id,
 							@rs_id,
-							{1})
+							1)
 						";
 
 					mcpRead.Insert( sql2 );
@@ -1090,7 +1090,7 @@ namespace ClientXlabConsistency
 					// when its x_rs is empty, and a row that already has an x_rs is left as it is.
 					if( !row1.ToInt( "x_rs", true ).HasValue )
 					{
-						string sql2 = $@"
+						string sql2 = @"
 						UPDATE xrspr
 						SET
 							x_rs =  @rs_id

@@ -194,8 +194,7 @@ namespace ClientXlabConsistency
 			}
 			catch( Exception x )
 			{
-				string re = x.Message;
-				MessageBox.Show( re );
+				MessageBox.Show( x.Message );
 			}
 		}
 
@@ -211,10 +210,8 @@ namespace ClientXlabConsistency
 					return mcpWrite.DtQuery( sql_ );
 				}
 			}
-			catch( Exception x )
+			catch( Exception )
 			{
-				string re = x.Message;
-				re = null;
 				return new DataTable();
 			}
 		}
@@ -431,8 +428,7 @@ namespace ClientXlabConsistency
 				{
 					// The stored password is decrypted into the hidden column. btn_Begin_Click writes
 					// this readable value back as the user's password.
-					string x1 = Crypto.DecryptStringAES( dt_row.ToDbString( "UPassword" ), QSCommonEnv.PasswordPhrase2 );
-					row["ReadablePassword"] = x1;
+					row["ReadablePassword"] = Crypto.DecryptStringAES( dt_row.ToDbString( "UPassword" ), QSCommonEnv.PasswordPhrase2 );
 				}
 			}
 
@@ -491,7 +487,7 @@ namespace ClientXlabConsistency
 				fg_Physicians.Cols[ 8 ].DataType = typeof( bool );
 				fg_Physicians.Cols[ 9 ].Name = "doc_code";
 				fg_Physicians.Cols[ 10 ].Name = "doc_upin";
-				fg_Physicians.Cols[ 10 ].Visible = false; ;
+				fg_Physicians.Cols[ 10 ].Visible = false;
 				fg_Physicians.Cols[ 11 ].Name = "doc_facility";
 				fg_Physicians.Cols[ 11 ].Visible = false;
 				fg_Physicians.Cols[ 12 ].Name = "active";
@@ -514,7 +510,7 @@ namespace ClientXlabConsistency
 				row["doc_facility"] = "Facility";
 				row["active"] = "xLab Enabled";
 				row["WpUser"] = "Has Wp User";
-				row["adduser"] = "Add Wp User"; ;
+				row["adduser"] = "Add Wp User";
 
 				fg_Physicians.SuspendLayout();
 				fg_Physicians.Rows.Add( dt.Rows.Count );
@@ -572,8 +568,7 @@ namespace ClientXlabConsistency
 			}
 			catch( Exception e )
 			{
-				string sss = e.Message;
-				MessageBox.Show( sss );
+				MessageBox.Show( e.Message );
 			}
 		}
 

@@ -205,9 +205,9 @@ namespace ClientXlabConsistency
 		{
 			try
 			{
-				using( MySqlClientProxy mcpWrite = new MySqlClientProxy( dbName_ ) )
+				using( MySqlClientProxy mcpRead = new MySqlClientProxy( dbName_ ) )
 				{
-					return mcpWrite.DtQuery( sql_ );
+					return mcpRead.DtQuery( sql_ );
 				}
 			}
 			catch( Exception )
@@ -1018,7 +1018,7 @@ namespace ClientXlabConsistency
 
 		private void btn_FixPrintOrder_Click( object sender, EventArgs e )
 		{
-			MySqlClientProxy mcpRead = new MySqlClientProxy();
+			MySqlClientProxy mcpWrite = new MySqlClientProxy();
 
 			// Keeps, for each x_tspid and x_rs, only the row with the lowest x_idx and deletes every
 			// row that has a lower-x_idx sibling with the same x_tspid and x_rs. For example, x_rs 5
@@ -1033,7 +1033,7 @@ namespace ClientXlabConsistency
 					c1.`x_rs` = c2.`x_rs` AND 
 					c1.x_idx > c2.x_idx;";
 
-			mcpRead.NonQuery( sqlDeleteDuplicates );
+			mcpWrite.NonQuery( sqlDeleteDuplicates );
 
 			// The LEFT JOINs keep tests that have no linked result, so rs_id can be null in a row.
 			// Each test appears once per linked result.
@@ -1046,20 +1046,20 @@ namespace ClientXlabConsistency
 				LEFT JOIN resultstatic rs ON rs.rs_id = xt.x_rs
 				ORDER BY ts.ts_code, rs.rs_code";
 
-			DataTable dt = mcpRead.DtQuery( sql1 );
+			DataTable dt = mcpWrite.DtQuery( sql1 );
 
 			//for each row check if there is a row in x_rspr table
 
 			foreach( DataRow row in dt.Rows )
 			{
 				//get row from x_rspr table
-				mcpRead.ClearParameters();
-				mcpRead.SetAndAdd( "@ts_id", row.ToInt( "ts_id", true ) );
-				mcpRead.SetAndAdd( "@rs_id", row.ToInt( "rs_id", true ) );
+				mcpWrite.ClearParameters();
+				mcpWrite.SetAndAdd( "@ts_id", row.ToInt( "ts_id", true ) );
+				mcpWrite.SetAndAdd( "@rs_id", row.ToInt( "rs_id", true ) );
 				string sql = @"
 					SELECT * FROM xrspr WHERE x_tspid = @ts_id AND (x_rs = @rs_id OR x_rs IS NULL)";
 
-				DataTable dt1 = mcpRead.DtQuery( sql );
+				DataTable dt1 = mcpWrite.DtQuery( sql );
 
 				// A missing pair is inserted with x_poid 1.
 				if( dt1.Rows.Count == 0 )
@@ -1074,7 +1074,7 @@ namespace ClientXlabConsistency
 							1)
 						";
 
-					mcpRead.Insert( sql2 );
+					mcpWrite.Insert( sql2 );
 				}
 				else
 				{
@@ -1093,8 +1093,8 @@ namespace ClientXlabConsistency
 							x_idx = @x_idx
 						";
 
-						mcpRead.SetAndAdd( "@x_idx", row1.ToInt( "x_idx", true ) );
-						mcpRead.Update( sql2 );
+						mcpWrite.SetAndAdd( "@x_idx", row1.ToInt( "x_idx", true ) );
+						mcpWrite.Update( sql2 );
 					}
 				}
 			}

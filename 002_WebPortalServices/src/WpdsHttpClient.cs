@@ -24,14 +24,13 @@ namespace WebPortal.Services
         {
             api = api_;
             http = http_;
-            // ClientId is still null at this point, so it always comes from the user's claims; a
-            // null user leaves it null until set through the property.
-            ClientId = ClientId ?? user_?.GetClientId();
+            // A null user leaves ClientId null until it is set through the property.
+            ClientId = user_?.GetClientId();
         }
 
         public async Task NotifyAboutNewPatient(object payload_)
         {
-            var endpointUrl = $"patients/create";
+            var endpointUrl = "patients/create";
             // The token is generated per request, so each call awaits the API service before
             // sending.
             var stringContent = await MakeContent(payload_);
@@ -46,7 +45,7 @@ namespace WebPortal.Services
         }
         public async Task NotifyAboutModifyPatient(object payload_)
         {
-            var endpointUrl = $"patients/update";
+            var endpointUrl = "patients/update";
             var stringContent = await MakeContent(payload_);
             var response = await http.PostAsync(endpointUrl, stringContent);
             if (!response.IsSuccessStatusCode)
@@ -56,7 +55,7 @@ namespace WebPortal.Services
         }
         public async Task CancelOrder(object payload_)
         {
-            var endpointUrl = $"patients/order/cancel";
+            var endpointUrl = "patients/order/cancel";
             var stringContent = await MakeContent(payload_);
             var response = await http.PostAsync(endpointUrl, stringContent);
             if (!response.IsSuccessStatusCode)
@@ -66,7 +65,7 @@ namespace WebPortal.Services
         }
         public async Task<T> ListContainers<T>(object payload_)
         {
-            var endpointUrl = $"sample/containers/list";
+            var endpointUrl = "sample/containers/list";
             var stringContent = await MakeContent(payload_);
 
             var response = await http.PostAsync(endpointUrl, stringContent);
@@ -87,7 +86,7 @@ namespace WebPortal.Services
         }
         public async Task<T> UpdateContainers<T>(object payload_)
         {
-            var endpointUrl = $"sample/containers/update";
+            var endpointUrl = "sample/containers/update";
             var stringContent = await MakeContent(payload_);
 
             var response = await http.PostAsync(endpointUrl, stringContent);
@@ -106,7 +105,7 @@ namespace WebPortal.Services
 
         public async Task NotifyAboutNewInsuranceCompany(object payload_)
         {
-            var endpointUrl = $"insurance/create";
+            var endpointUrl = "insurance/create";
             var stringContent = await MakeContent(payload_);
             var response = await http.PostAsync(endpointUrl, stringContent);
             if (!response.IsSuccessStatusCode)
@@ -117,7 +116,7 @@ namespace WebPortal.Services
 
         public async Task<T> GetLabelsForSample<T>(object payload_)
         {
-            var endpointUrl = $"sample/labels/list";
+            var endpointUrl = "sample/labels/list";
             var stringContent = await MakeContent(payload_);
             var response = await http.PostAsync(endpointUrl, stringContent);
             if (!response.IsSuccessStatusCode)
